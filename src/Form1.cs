@@ -139,7 +139,7 @@ namespace BoltwoodSimulator
 			string str = string.Format(CultureInfo.InvariantCulture,
 				"{0} C K {1,6:F1} {2,6:F1} {3,6:F1} {4,6:F1} {5,3:F0} {6,6:F1} {7,3:F0} {8} {9} {10} {11} {12} {13} {14} {15} {16} {17}",
 					date, skyTemp, ambTemp, ambTemp + 5, windVel, humidity, dewPoint,
-					3, "0", "0", elapsed, dateJul, cloud, windVel, rain, dark,
+					3, "0", "0", elapsed, dateJul, cloud, wind, rain, dark,
 					0, 0);
 			try
 			{
