@@ -8,10 +8,10 @@ namespace ASCOM.Utilities
 		/// <summary>
 		/// Dew point in °C from relative humidity in % and air temperature in °C (Magnus formula).
 		/// </summary>
-		public double Humidity2DewPoint(double RelativeHumidity, double AmbientTemperature)
+		public double Humidity2DewPoint(double humidity, double ambientTemp)
 		{
 			const double b = 17.62, c = 243.12;
-			double gamma = Math.Log(RelativeHumidity / 100.0) + b * AmbientTemperature / (c + AmbientTemperature);
+			double gamma = Math.Log(humidity / 100.0) + b * ambientTemp / (c + ambientTemp);
 			return c * gamma / (b - gamma);
 		}
 
