@@ -145,7 +145,7 @@ namespace BoltwoodSimulator
 			{
 				// FileMode.Create truncates, so the file only ever holds the latest line.
 				using (TextWriter writer = new StreamWriter(
-					new FileStream(textBoxDataFile.Text, FileMode.Create, FileAccess.Write, FileShare.Write)))
+					new FileStream(textBoxDataFile.Text, FileMode.Create, FileAccess.Write, FileShare.ReadWrite)))
 				{
 					writer.WriteLine(str);
 				}
